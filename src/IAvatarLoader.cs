@@ -1,0 +1,6 @@
+/// <summary>
+/// Implementations display a player picture.
+/// </summary>
+public interface IAvatarLoader {
+    void ShowPicture();
+}
