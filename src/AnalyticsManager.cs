@@ -58,6 +58,8 @@ public class AnalyticsManager : MonoBehaviour {
 	 */
 	public static void RefrescarProgreso ()
 	{
+		for (int nivel = 1; nivel <= TOTAL_LEVELS; nivel++)
+			estrellasNiveles[nivel] = _mapProgressManager.LoadLevelStarsCount(nivel);
 	}
 
     /***

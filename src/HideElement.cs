@@ -20,7 +20,7 @@ public class HideElement : MonoBehaviour {
     {
         // Shown only while settingsEnabled is true; nothing here watches the flag, so call again
         // after it changes.
-        if (!GUIEvents.settingsEnabled)
+        if (!SettingsManager.settingsEnabled)
         {
             gameObject.SetActive(false);
         }

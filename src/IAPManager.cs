@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class IAPManager : MonoBehaviour {
 
@@ -9,6 +10,22 @@ public class IAPManager : MonoBehaviour {
     /// </summary>
     string[] skus = new string[] { AppConfig.PackageName + ".starterpack1", AppConfig.PackageName + ".deliciouspack", 
         AppConfig.PackageName + ".sweetpack", AppConfig.PackageName + ".tastypack", AppConfig.PackageName + ".exquisitepack" };
+
+    void OnEnable()
+    {
+        GoogleIABManager.queryInventorySucceededEvent += inventorySucceded;
+    }
+
+    void OnDisable()
+    {
+        GoogleIABManager.queryInventorySucceededEvent -= inventorySucceded;
+    }
+
+    void inventorySucceded(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus)
+    {
+        IAPObtained = true;
+        GameObject.Find("CanvasGlobal").transform.Find("Loading").gameObject.SetActive(false);
+    }
 
     void Start()
     {

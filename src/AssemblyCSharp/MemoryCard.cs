@@ -58,6 +58,8 @@ namespace AssemblyCSharp
 		public Partida(int nivel, bool farmeo, int intentos){
 			// Every match gets the fixed category "01_saga".
 			this.categoria = "01_saga";
+			this.nivel = nivel;
+			this.intentos = intentos;
 
 			if(farmeo){
 				this.tipo = "farmeo";

@@ -1,0 +1,5 @@
+/// <summary>
+/// A leaderboard entry, as IFriendsManager hands it on.
+/// </summary>
+public class LeadboardPlayerData {
+}
