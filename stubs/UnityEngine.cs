@@ -284,7 +284,7 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         /// <summary>The active camera tagged MainCamera.</summary>
-        public static Camera main => Engine.objects.Where(g => g.activeInHierarchy && g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+        public static Camera main => GameObject.FindGameObjectWithTag("MainCamera")?.GetComponent<Camera>();
     }
 
     public class AudioClip : Object { }
