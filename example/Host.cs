@@ -112,11 +112,10 @@ public static class Host
             Console.WriteLine("No " + method + " on " + path);
             return;
         }
-        var parameters = call.Value.info.GetParameters();
-        var values = parameters.Select((p, i) => p.ParameterType == typeof(GameObject) ? Lookup(arguments[i]) : (object)arguments[i]).ToArray();
         try
         {
-            call.Value.info.Invoke(call.Value.component, values);
+            var values = call.Value.info.GetParameters().Select((p, i) => p.ParameterType == typeof(GameObject) ? Lookup(arguments[i]) : (object)arguments[i]);
+            call.Value.info.Invoke(call.Value.component, values.ToArray());
         }
         catch (Exception e)
         {
