@@ -168,7 +168,7 @@ public class AnalyticsManager : MonoBehaviour {
         {
 			// The id looks like "AD:Video_Reward:Request". The value is the running total of
 			// completed ads, not this event's count: after 3 completions, a later Request sends 3.
-			GameAnalyticsSDK.GameAnalytics.NewDesignEvent("AD:" + tipo + ":" + accion, (float) PlayerPrefs.GetInt(KEY_VIDEOS_COMPLETADOS));
+			GameAnalyticsSDK.GameAnalytics.NewDesignEvent("AD:" + tipo + ":" + accion, PlayerPrefs.GetInt(KEY_VIDEOS_COMPLETADOS));
         }
         else
         {

@@ -95,12 +95,12 @@ public class SettingsManager : MonoBehaviour
 
     public void KeepPlaying(GameObject panel)
     {
-        panel.gameObject.SetActive(false);
+        panel.SetActive(false);
     }
 
     public void ShowConfirmationBeforeLeaving(GameObject panel)
     {
-        panel.gameObject.SetActive(true);
+        panel.SetActive(true);
     }
 
 

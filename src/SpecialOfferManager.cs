@@ -33,7 +33,7 @@ public class SpecialOfferManager : MonoBehaviour {
 		print("También me he suscrito al evento desde SpecialOffer");
 		// Assumes the query returned at least one sku; the first entry's price goes into the
 		// Image/Buy/Price label.
-		transform.Find("Image").transform.Find("Buy/Price").GetComponent<Text>().text = skus[0].price;
+		transform.Find("Image").Find("Buy/Price").GetComponent<Text>().text = skus[0].price;
 	}
 
 	public void RejectSpecialOffer()
