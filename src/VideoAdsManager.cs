@@ -37,11 +37,11 @@ public class VideoAdsManager : MonoBehaviour {
 				// list.
 				int index = Random.Range(0,LevelManager.Instance.rewardsByWatchingVideo.Count);
 				Debug.Log("Vídeo OK, le damos un booster aleatorio: "+index);
-				BoostType money = LevelManager.Instance.rewardsByWatchingVideo[index];
-				Debug.Log("Has ganado un "+money.ToString());
+				BoostType boost = LevelManager.Instance.rewardsByWatchingVideo[index];
+				Debug.Log("Has ganado un "+boost.ToString());
 					// Calls the handler directly, so the reward is shown and granted even if the
 					// LevelManager event never fires.
-					OnGiftReceived(money);
+					OnGiftReceived(boost);
 			}
 	    }else if(result == ShowResult.Skipped) {
 	    		Debug.Log("El vídeo ha sido saltado");
