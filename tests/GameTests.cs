@@ -1,4 +1,4 @@
-// One test a job of ../shared/JOBS.md, each on the example host's scene, as a player starts it.
+// Tests of the game's scripts, each on the example host's scene, as a player starts it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -104,7 +104,7 @@ public class GameTests
         IAPManager.IAPObtained = false;
         Click("IAPManager", "showStore");
         Assert.True(Get("CanvasGlobal/Loading").activeSelf);
-        Engine.Frame(0.1f);
+        Engine.Frame(Host.FrameTime);
         Assert.True(IAPManager.IAPObtained);
         Assert.False(Get("CanvasGlobal/Loading").activeSelf);
 
@@ -118,7 +118,7 @@ public class GameTests
     public void BuyingAPackIsRefusedAndGrantsNothing()
     {
         Click("IAPManager", "purchaseItem", AppConfig.PackageName + ".sweetpack");
-        Engine.Frame(0.1f);
+        Engine.Frame(Host.FrameTime);
         Assert.Equal(1, Logged("purchaseProduct .*sweetpack: refused"));
         Assert.Equal(0, PlayerPrefs.GetInt("Gems"));
     }
@@ -168,7 +168,7 @@ public class GameTests
     public void LivesLabelAndItsCopyFollowTheLives()
     {
         InitScript.Instance.AddLife(3);
-        Engine.Frame(0.1f);
+        Engine.Frame(Host.FrameTime);
         Assert.Equal("3", Get("CanvasGlobal/Lives").GetComponent<Text>().text);
         Assert.Equal("3", Get("CanvasGlobal/LivesCopy").GetComponent<Text>().text);
     }
@@ -223,7 +223,7 @@ public class GameTests
     [Fact]
     public void ProgressStartsEmptyAndLoadsSavedStars()
     {
-        Assert.Equal((101, 101), (AnalyticsManager.estrellasNiveles.Length, AnalyticsManager.intentosNiveles.Length));
+        Assert.Equal((AnalyticsManager.TOTAL_LEVELS + 1, AnalyticsManager.TOTAL_LEVELS + 1), (AnalyticsManager.estrellasNiveles.Length, AnalyticsManager.intentosNiveles.Length));
         Assert.True(PlayerPrefs.HasKey(AnalyticsManager.KEY_VIDEOS_COMPLETADOS));
         Assert.Equal(0, PlayerPrefs.GetInt(AnalyticsManager.KEY_VIDEOS_COMPLETADOS));
 
